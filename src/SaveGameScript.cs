@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityAds;
+using static UnityAds;
 
 public class SaveGameScript : MonoBehaviour
 {
