@@ -1040,10 +1040,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		// Exit areas for cars 8 to 14 are matched by names of the form "CarNArea", not the
-		// "...NewArea" names used on entry. Both names must be kept in step with the scene for the
-		// car to resume.
-		if(CarDoor.name == "Car8Area")
+		if(CarDoor.name == "SportscarNewArea")
 		{
 			Car8ZoneEntered = false;
 			if (GUIControls.DroveCar8 != true && SeekSteer.InAI8Area != true) 
@@ -1056,7 +1053,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car9Area")
+		if(CarDoor.name == "PickupNewArea")
 		{
 			Car9ZoneEntered = false;
 			if (GUIControls.DroveCar9 != true && SeekSteer.InAI9Area != true) 
@@ -1069,7 +1066,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car10Area")
+		if(CarDoor.name == "SedanNewArea")
 		{
 			Car10ZoneEntered = false;
 			if (GUIControls.DroveCar10 != true && SeekSteer.InAI10Area != true) 
@@ -1082,7 +1079,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car11Area")
+		if(CarDoor.name == "SaloonNewArea")
 		{
 			Car11ZoneEntered = false;
 			if (GUIControls.DroveCar11 != true && SeekSteer.InAI11Area != true) 
@@ -1095,7 +1092,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car12Area")
+		if(CarDoor.name == "CopCarNewArea")
 		{
 			Car12ZoneEntered = false;
 			if (GUIControls.DroveCar12 != true && SeekSteer.InAI12Area != true) 
@@ -1108,7 +1105,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car13Area")
+		if(CarDoor.name == "Sedan2NewArea")
 		{
 			Car13ZoneEntered = false;
 			if (GUIControls.DroveCar13 != true && SeekSteer.InAI13Area != true) 
@@ -1121,7 +1118,7 @@ public GameObject Helicopter;
 			
 		}
 		
-		if(CarDoor.name == "Car14Area")
+		if(CarDoor.name == "Saloon2NewArea")
 		{
 			Car14ZoneEntered = false;
 			if (GUIControls.DroveCar14 != true && SeekSteer.InAI14Area != true) 

@@ -152,7 +152,7 @@ public class SeekSteer : MonoBehaviour
             {
                 InAI4Area = true;
             }
-            if(Vehicle.name == "Spotscar")
+            if(Vehicle.name == "Sportscar")
             {
                 InAI5Area = true;
             }
@@ -235,7 +235,7 @@ public class SeekSteer : MonoBehaviour
             {
                 InAI4Area = false;
             }
-            if(Vehicle.name == "Spotscar")
+            if(Vehicle.name == "Sportscar")
             {
                 InAI5Area = false;
             }

@@ -69,8 +69,8 @@ namespace UnityEngine
         static List<(FieldInfo, object)> SnapshotStatics()
         {
             var list = new List<(FieldInfo, object)>();
-            var assemblies = new[] { typeof(PlayerLoop).Assembly }.Concat(
-                AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Assembly-CSharp"));
+            // The game's scripts (Assembly-CSharp) may not be loaded yet before their level is built.
+            var assemblies = new[] { typeof(PlayerLoop).Assembly, Assembly.Load("Assembly-CSharp") };
             foreach (Type t in assemblies.SelectMany(a => a.GetTypes()))
             {
                 if (t.IsGenericTypeDefinition || t.Name.StartsWith("<") || t.GetCustomAttribute<KeptOnRelaunchAttribute>() != null) continue;
