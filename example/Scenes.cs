@@ -479,7 +479,9 @@ namespace Example
             {
                 GameObject walker = Obj("Audience", new Vector3(-40 + 10 * i, 0, 60));
                 walker.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
-                walker.AddComponent<Rigidbody>().freezeRotation = true;
+                Rigidbody body = walker.AddComponent<Rigidbody>();
+                body.freezeRotation = true;
+                body.mass = 70;
                 walker.AddComponent<Animation>();
                 CharacterWalkAnimation walk = walker.AddComponent<CharacterWalkAnimation>();
                 walk.Character = walker;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -28,6 +29,10 @@ namespace Tests
             foreach (string line in commands.Split('\n')) Game.Run(line);
             return Host.Screen();
         }
+
+        /// <summary>An object, shown or hidden, by name; with a parent, that parent's child so named.</summary>
+        protected static GameObject Named(string name, GameObject parent = null) =>
+            PlayerLoop.Objects.First(g => g.name == name && (parent == null || g.transform.parent == parent.transform));
 
         public void Dispose() => File.Delete(prefs);
     }

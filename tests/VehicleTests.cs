@@ -10,7 +10,7 @@ namespace Tests
     {
         public VehicleTests() => Play("tap PlayButton");
 
-        static GameObject Car(string name) => PlayerLoop.Objects.First(g => g.name == name);
+        static GameObject Car(string name) => Named(name);
         static bool Parked(string name) => !Car(name).GetComponent<SeekSteer>().enabled && Car(name).rigidbody.isKinematic;
 
         [Fact]
@@ -33,7 +33,7 @@ namespace Tests
         {
             Play("enter Car1Area\nenter EnterCar1\ntap SwitchVehicle\naxis Vertical 1\nwait 1");
             Assert.Equal(20f, Car("Sedan 2").transform.position.z - 40f, 0);
-            WheelCollider wheel = Car("Truck").GetComponentsInChildren<WheelCollider>()[0];
+            WheelCollider wheel = Named("FR", Car("Truck")).GetComponent<WheelCollider>();
             Assert.Equal(1f, wheel.motorTorque);
             Assert.Equal(1.5f, Car("Truck").GetComponentInChildren<AudioSource>().pitch);
         }

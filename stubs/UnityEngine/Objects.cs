@@ -84,8 +84,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponentsInChildren<T>() where T : class =>
-            transform.Descendants().SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
@@ -169,7 +167,6 @@ namespace UnityEngine
 
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
-        internal IEnumerable<Transform> Descendants() => new[] { this }.Concat(children.SelectMany(c => c.Descendants()));
 
         public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Quaternion localRotation { get => localRot; set => localRot = value.Normalized(); }

@@ -34,7 +34,7 @@ namespace UnityEngine
             float distance = away.magnitude;
             if (distance > radius) return;
             Vector3 dir = distance > 1e-4f ? away / distance : Vector3.up;
-            force += dir * explosionForce * (1 - distance / radius) / Time.fixedDeltaTime;
+            force += dir * explosionForce * (1 - distance / radius);
         }
 
         internal void Step(float dt)
@@ -48,7 +48,11 @@ namespace UnityEngine
             transform.position = p;
             if (!freezeRotation)
             {
-                angularVelocity += torque / mass * dt;
+                // The inertia of a solid box the size of the body's collider, and Unity's default angular drag.
+                Vector3 size = GetComponent<Collider>()?.bounds.size ?? Vector3.one, local = transform.InverseTransformDirection(torque);
+                Vector3 inertia = new Vector3(size.y * size.y + size.z * size.z, size.x * size.x + size.z * size.z, size.x * size.x + size.y * size.y) * (mass / 12);
+                angularVelocity += transform.TransformDirection(new Vector3(local.x / inertia.x, local.y / inertia.y, local.z / inertia.z)) * dt;
+                angularVelocity *= 1 - 0.05f * dt;
                 float speed = angularVelocity.magnitude;
                 if (speed > 1e-6f)
                     transform.rotation = Quaternion.AngleAxis(speed * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;

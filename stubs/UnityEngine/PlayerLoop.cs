@@ -109,7 +109,7 @@ namespace UnityEngine
             float now = Time.time;
             foreach (var d in destroys.Where(d => d.at <= now + 1e-4f).ToList())
             {
-                destroys.Remove(d);
+                destroys.RemoveAll(e => ReferenceEquals(e.target, d.target));
                 DestroyNow(d.target);
             }
             Time.Advance();
@@ -158,7 +158,9 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object target, float delay)
         {
-            if (!destroys.Any(d => ReferenceEquals(d.target, target))) destroys.Add((target, Time.time + delay));
+            int i = destroys.FindIndex(d => ReferenceEquals(d.target, target));
+            if (i < 0) destroys.Add((target, Time.time + delay));
+            else destroys[i] = (target, Math.Min(destroys[i].at, Time.time + delay));
         }
 
         static void DestroyNow(Object target)
