@@ -977,8 +977,8 @@ public class CompleteMissions : MonoBehaviour
 
 
 
-        // The car-buying mission ends once the bought car is being driven. No coins are added in
-        // this block, and no PlayerPrefs flag is written.
+        // The car-buying mission ends once the bought car is being driven. It pays 5000; no
+        // PlayerPrefs flag is written.
         if (CompletingMission2x && SaveGameScript.BoughtCar1 && GUIControls.DrivingCar15)
         {
 
@@ -989,6 +989,7 @@ public class CompleteMissions : MonoBehaviour
             TextCountdown = 3.0f;
             CompletingMission2x = false;
             CompletedMission2x = true;
+            GUIControls.TotalCoins += 5000;
             StartCompletionCountdown = true;
             CompletionCountdown = 1.5f;
             MissionTime = 300f;
@@ -1014,6 +1015,7 @@ public class CompleteMissions : MonoBehaviour
                 TextCountdown = 3.0f;
                 CompletingMission3x = false;
                 CompletedMission3x = true;
+                GUIControls.TotalCoins += 5000;
                 StartCompletionCountdown = true;
                 CompletionCountdown = 1.5f;
                 MissionTime = 300f;
@@ -1058,6 +1060,7 @@ public class CompleteMissions : MonoBehaviour
             TextCountdown = 3.0f;
             CompletingMission10 = false;
             CompletedMission10 = true;
+            GUIControls.TotalCoins += 5000;
             StartCompletionCountdown = true;
             CompletionCountdown = 1.5f;
             MissionTime = 300f;
