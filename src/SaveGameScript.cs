@@ -310,12 +310,12 @@ public class SaveGameScript : MonoBehaviour
             PlayerPrefs.SetInt("StartInHouse4", 0);
             PlayerPrefs.SetInt("StartInHouse5", 0);
 
-            PlayerPrefs.SetInt("CompletedMission1", 0);
-            PlayerPrefs.SetInt("CompletedMission1x", 0);
-            PlayerPrefs.SetInt("CompletedMission2", 0);
-            PlayerPrefs.SetInt("CompletedMission3", 0);
-            PlayerPrefs.SetInt("CompletedMission4", 0);
-            PlayerPrefs.SetInt("CompletedMission5", 0);
+            PlayerPrefs.SetInt("CompletedMission1Int", 0);
+            PlayerPrefs.SetInt("CompletedMission1xInt", 0);
+            PlayerPrefs.SetInt("CompletedMission2Int", 0);
+            PlayerPrefs.SetInt("CompletedMission3Int", 0);
+            PlayerPrefs.SetInt("CompletedMission4Int", 0);
+            PlayerPrefs.SetInt("CompletedMission5Int", 0);
         }
     }
 
@@ -1504,10 +1504,11 @@ public class SaveGameScript : MonoBehaviour
     /// </summary>
     private void SaveGameStats()
     {
-        // Only pistol and M4 counts are written here. Start reads the AK keys as well, and on a
-        // restored game they get whatever value was last stored.
+        // The pistol, AK and M4 counts are written here; Start reads them back.
         PlayerPrefs.SetInt("PistolAmmoCountInt", GunScript.PistolAmmoCount);
         PlayerPrefs.SetInt("PistolClipCountInt", GunScript.PistolClipCount);
+        PlayerPrefs.SetInt("AKAmmoCountInt", GunScript.AKAmmoCount);
+        PlayerPrefs.SetInt("AKClipCountInt", GunScript.AKClipCount);
         PlayerPrefs.SetInt("M4AmmoCountInt", GunScript.M4AmmoCount);
         PlayerPrefs.SetInt("M4ClipCountInt", GunScript.M4ClipCount);
 
