@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +20,8 @@ namespace Tests
         protected GameTest()
         {
             Console.SetError(TextWriter.Null);
+            Advertisement.Host.Result = ShowResult.Finished;
+            Advertisement.Host.NoAds = false;
             Game = new Host(Output, prefs);
             Game.Launch();
         }

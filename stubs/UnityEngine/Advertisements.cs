@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads service (UnityEngine.Advertisements). No ad network is reached: after
-// Initialize an ad is ready; Show counts the show and answers with the result the host last chose
+// Initialize an ad is ready; Show counts the show and answers, on the next frame, with the result the host last chose
 // (Finished unless told Skipped or Failed); the host can also make no ad ready.
 using System;
 
@@ -35,7 +35,8 @@ namespace UnityEngine.Advertisements
         {
             ShowCount++;
             LastPlacement = placementId ?? "video";
-            options?.resultCallback?.Invoke(IsReady(placementId) ? Host.Result : ShowResult.Failed);
+            ShowResult result = IsReady(placementId) ? Host.Result : ShowResult.Failed;
+            if (options?.resultCallback != null) PlayerLoop.Later(() => options.resultCallback(result));
         }
     }
 }

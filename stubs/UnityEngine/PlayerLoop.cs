@@ -23,6 +23,7 @@ namespace UnityEngine
         static readonly List<Component> components = new List<Component>();
         static readonly List<(Object target, float at)> destroys = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+        static readonly List<Action> later = new List<Action>();
         static List<(FieldInfo field, object value)> statics;
         static int pendingLevel = -1;
         static double fixedTime;
@@ -59,6 +60,7 @@ namespace UnityEngine
             objects.Clear();
             components.Clear();
             destroys.Clear();
+            later.Clear();
             fixedTime = 0;
             FrameCount = 0;
             LoadedLevel = -1;
@@ -75,7 +77,7 @@ namespace UnityEngine
             {
                 if (t.IsGenericTypeDefinition || t.Name.StartsWith("<") || t.GetCustomAttribute<KeptOnRelaunchAttribute>() != null) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsLiteral && !f.IsInitOnly && !f.Name.StartsWith("<")) list.Add((f, f.GetValue(null)));
+                    if (!f.IsLiteral && !f.IsInitOnly) list.Add((f, f.GetValue(null)));
             }
             return list;
         }
@@ -83,9 +85,13 @@ namespace UnityEngine
         static object Fresh(object value) =>
             value is Array a ? a.Clone() : value is ICollection ? Activator.CreateInstance(value.GetType()) : value;
 
+        /// <summary>Runs an outside service's answer at the start of the next frame, as a callback would come.</summary>
+        internal static void Later(Action action) => later.Add(action);
+
         public static void Frame()
         {
             if (pendingLevel >= 0) Load();
+            foreach (Action action in later.ToList()) { later.Remove(action); action(); }
 
             foreach (Behaviour b in Runnable())
                 if (!b.started) { b.started = true; Send(b, "Start"); }
