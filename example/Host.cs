@@ -48,9 +48,11 @@ namespace Example
             {
                 case "tap": Touch(string.Join(" ", args), 0); break;
                 case "hold": Touch(string.Join(" ", args.SkipLast(1)), Number(args.Last())); break;
-                case "drag":
-                    Input.MovingTouch(new Vector2(1000 + Number(args[0]), 650 + Number(args[1])), new Vector2(Number(args[0]), Number(args[1])));
-                    PlayerLoop.Frame();
+                case "drag": Fingers(new[] { Vector2.zero }, new[] { new Vector2(Number(args[0]), Number(args[1])) }); break;
+                case "pinch":
+                    float angle = (args.Length > 1 ? Number(args[1]) : 0) * Mathf.Deg2Rad, scale = Number(args[0]);
+                    var turned = new Vector2(100 * scale * (float)Math.Cos(angle), 100 * scale * (float)Math.Sin(angle));
+                    Fingers(new[] { new Vector2(-100, 0), new Vector2(100, 0) }, new[] { -turned - new Vector2(-100, 0), turned - new Vector2(100, 0) });
                     break;
                 case "key":
                     KeyCode key = Input.KeyFromName(args[0]);
@@ -83,6 +85,21 @@ namespace Example
         static void Frames(float seconds)
         {
             for (int i = Math.Max(1, (int)Math.Round(seconds / PlayerLoop.FixedStep)); i > 0; i--) PlayerLoop.Frame();
+        }
+
+        /// <summary>
+        /// Fingers land at offsets from a point off the buttons, each moves by its delta during the
+        /// next frame, and all lift the frame after.
+        /// </summary>
+        static void Fingers(Vector2[] offsets, Vector2[] deltas)
+        {
+            var centre = new Vector2(900, 550);
+            int[] ids = offsets.Select(o => Input.BeginTouch(centre + o)).ToArray();
+            PlayerLoop.Frame();
+            for (int i = 0; i < ids.Length; i++) Input.MoveTouch(ids[i], centre + offsets[i] + deltas[i]);
+            PlayerLoop.Frame();
+            foreach (int id in ids) Input.EndTouch(id);
+            PlayerLoop.Frame();
         }
 
         /// <summary>The first active object so named.</summary>

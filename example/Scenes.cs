@@ -495,7 +495,9 @@ namespace Example
             GameObject mapCamera = Obj("MapCamera", new Vector3(0, 100, 0));
             mapCamera.AddComponent<Camera>().enabled = false;
             mapCamera.AddComponent<TouchCamera>();
-            mapCamera.AddComponent<FollowTarget>().target = player.transform;
+            GameObject followCamera = Obj("FollowCamera", new Vector3(0, 7.5f, 0));
+            followCamera.AddComponent<Camera>().enabled = false;
+            followCamera.AddComponent<FollowTarget>().target = player.transform;
             GameObject lookCamera = Obj("FreeLookCamera", new Vector3(0, 2, -3), player.transform);
             lookCamera.AddComponent<Camera>().enabled = false;
             lookCamera.AddComponent<MouseLook>();

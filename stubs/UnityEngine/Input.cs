@@ -69,10 +69,16 @@ namespace UnityEngine
             return id;
         }
 
-        /// <summary>A finger that moves by delta during this frame only, ending at position.</summary>
-        public static void MovingTouch(Vector2 position, Vector2 delta)
+        /// <summary>A finger that moves to a new point during this frame.</summary>
+        public static void MoveTouch(int fingerId, Vector2 position)
         {
-            touches.Add(new Touch { fingerId = nextFinger++, position = position, deltaPosition = delta, phase = TouchPhase.Moved });
+            int i = touches.FindIndex(t => t.fingerId == fingerId);
+            if (i < 0) return;
+            Touch t = touches[i];
+            t.deltaPosition = position - t.position;
+            t.position = position;
+            t.phase = TouchPhase.Moved;
+            touches[i] = t;
             mouse = position;
         }
 
@@ -84,7 +90,7 @@ namespace UnityEngine
 
         internal static void Advance()
         {
-            touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Moved || t.phase == TouchPhase.Canceled);
+            touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
             for (int i = 0; i < touches.Count; i++)
             {
                 Touch t = touches[i]; t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; touches[i] = t;
