@@ -72,7 +72,10 @@ namespace Example
                     Advertisement.Host.NoAds = args[0] == "none";
                     Advertisement.Host.Result = args[0] == "skipped" ? ShowResult.Skipped : args[0] == "failed" ? ShowResult.Failed : ShowResult.Finished;
                     break;
-                case "restart": Launch(); break;
+                case "restart":
+                    Launch();
+                    output.WriteLine("launched: level " + Application.loadedLevelName);
+                    break;
                 case "show": output.Write(Screen()); break;
                 case "quit": return false;
                 default: output.WriteLine("unknown command"); break;
@@ -164,8 +167,8 @@ namespace Example
                 .Where(g => g.activeInHierarchy && g.GetComponent<GUITexture>() != null && g.GetComponent<GUITexture>().enabled).Select(g => g.name)));
             GameObject hud = Find("HUD");
             if (hud != null)
-                s.WriteLine("panels: " + string.Join(" ", Enumerable.Range(0, hud.transform.childCount).Select(i => hud.transform.GetChild(i).gameObject)
-                    .Where(g => g.activeSelf && g.GetComponent<Text>() == null && g.GetComponent<GUITexture>() == null).Select(g => g.name)));
+                s.WriteLine("panels: " + string.Join(" ", PlayerLoop.Objects.Where(g => g.transform.parent == hud.transform && g.activeSelf
+                    && g.GetComponent<Text>() == null && g.GetComponent<GUITexture>() == null).Select(g => g.name)));
             GameObject player = Player;
             if (player != null)
             {

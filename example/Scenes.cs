@@ -241,6 +241,8 @@ namespace Example
             realBullet.AddComponent<AudioSource>();
             Bullet bullet = realBullet.AddComponent<Bullet>();
             bullet.CarBlownMaterial = blown;
+            bullet.BulletSound = new AudioClip();
+            bullet.BulletInMetalSound = new AudioClip();
 
             // Vehicles.
             Vehicle truck = MakeVehicle("Truck", new Vector3(-20, 0, 10), "TruckEnter", "CarEnter", null, null, null);

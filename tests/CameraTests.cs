@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Example;
 using UnityEngine;
 using UnitySampleAssets.CrossPlatformInput;
@@ -10,6 +11,8 @@ namespace Tests
     public class CameraTests : GameTest
     {
         public CameraTests() => Play("tap PlayButton");
+
+        static int Icons(MiniMapController map) => PlayerLoop.Objects.Count(g => g.transform.parent == map.transform);
 
         static bool InView(GameObject camera, GameObject target) =>
             Vector3.Angle(camera.transform.forward, target.transform.position - camera.transform.position) < 30;
@@ -89,15 +92,15 @@ namespace Tests
         {
             MiniMapController map = Named("MiniMap").GetComponent<MiniMapController>();
             Play("wait 0.1");
-            Assert.Equal(6, map.transform.childCount);
-            Transform house = Named("House 1").transform, icon = map.transform.GetChild(0);
+            Assert.Equal(6, Icons(map));
+            Transform house = Named("House 1").transform, icon = Named("MapIcon(Clone)", map.gameObject).transform;
             Vector3 offset = house.position - Host.Player.transform.position;
             Assert.Equal(new Vector3(offset.x, offset.z, 0) * map.MapScale, icon.localPosition);
 
             Play("key R\nenter MissionPoint\nenter HelicopterArea\ntap SwitchVehicle\ntap Fire\nwait 0.4");
-            Assert.Equal(8, map.transform.childCount);
+            Assert.Equal(8, Icons(map));
             Play("hit Missile R(Clone) Road\nwait 0.1");
-            Assert.Equal(7, map.transform.childCount);
+            Assert.Equal(7, Icons(map));
         }
 
         [Fact]

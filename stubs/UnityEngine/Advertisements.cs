@@ -25,7 +25,6 @@ namespace UnityEngine.Advertisements
         }
 
         public static int ShowCount { get; private set; }
-        public static string LastPlacement { get; private set; }
 
         public static void Initialize(string gameId, bool testMode) => initialized = true;
         public static bool IsReady() => IsReady(null);
@@ -34,7 +33,6 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             ShowCount++;
-            LastPlacement = placementId ?? "video";
             ShowResult result = IsReady(placementId) ? Host.Result : ShowResult.Failed;
             if (options?.resultCallback != null) PlayerLoop.Later(() => options.resultCallback(result));
         }

@@ -12,8 +12,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Space, Escape, Return, UpArrow, DownArrow, LeftArrow, RightArrow
+        None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
     }
 
     public struct Touch
@@ -42,7 +41,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => keys.TryGetValue(key, out Key k) && k != Key.Up;
         public static bool GetKeyUp(KeyCode key) => keys.TryGetValue(key, out Key k) && k == Key.Up;
         public static bool GetKeyDown(string name) => GetKeyDown(KeyFromName(name));
-        public static bool GetKey(string name) => GetKey(KeyFromName(name));
 
         public static KeyCode KeyFromName(string name) =>
             Enum.TryParse(name, true, out KeyCode k) ? k : KeyCode.None;
@@ -50,7 +48,6 @@ namespace UnityEngine
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
 
         public static bool GetMouseButtonDown(int button) => button == 0 && touches.Any(t => t.phase == TouchPhase.Began);
-        public static bool GetMouseButton(int button) => button == 0 && touches.Count > 0;
         public static Vector3 mousePosition => mouse;
         public static Vector3 acceleration => tilt;
 
@@ -123,8 +120,7 @@ namespace UnityEngine
             }
         }
 
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out int v) ? v : defaultValue;
+        public static int GetInt(string key) => values.TryGetValue(key, out int v) ? v : 0;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void SetInt(string key, int value) { values[key] = value; Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }

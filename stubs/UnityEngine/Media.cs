@@ -29,9 +29,7 @@ namespace UnityEngine
         public float minDistance { get; set; } = 1f;
         public bool loop { get; set; }
         public int PlayCount { get; private set; }
-        public bool isPlaying { get; private set; }
-        public void Play() { PlayCount++; isPlaying = true; }
-        public void Stop() => isPlaying = false;
+        public void Play() => PlayCount++;
     }
 
     public sealed class AudioListener : Behaviour

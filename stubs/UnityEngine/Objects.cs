@@ -26,7 +26,6 @@ namespace UnityEngine
             return aa && ba ? ReferenceEquals(a, b) : aa == ba;
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public override string ToString() => name;
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t)
@@ -45,9 +44,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
-        string ownTag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -57,7 +54,7 @@ namespace UnityEngine
 
         internal GameObject(string name, bool bare) { this.name = name; }
 
-        public string tag { get => ownTag; set => ownTag = value; }
+        public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
@@ -143,8 +140,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour { }
 
-    public enum Space { World, Self }
-
     public sealed class Transform : Component
     {
         Vector3 localPos;
@@ -165,8 +160,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
 
         public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Quaternion localRotation { get => localRot; set => localRot = value.Normalized(); }
@@ -186,7 +179,6 @@ namespace UnityEngine
 
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;

@@ -67,8 +67,6 @@ namespace UnityEngine
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
         public Vector3 min => center - size / 2;
         public Vector3 max => center + size / 2;
-        public bool Contains(Vector3 p) =>
-            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
     }
 
     public class Collider : Component
@@ -105,7 +103,6 @@ namespace UnityEngine
     {
         public Vector3 point { get; internal set; }
         public Collider thisCollider { get; internal set; }
-        public Collider otherCollider { get; internal set; }
     }
 
     public class Collision
@@ -114,28 +111,23 @@ namespace UnityEngine
         {
             gameObject = other;
             collider = otherCollider;
-            contacts = new[] { new ContactPoint { point = point, thisCollider = thisCollider, otherCollider = otherCollider } };
+            contacts = new[] { new ContactPoint { point = point, thisCollider = thisCollider } };
         }
 
         public GameObject gameObject { get; }
         public Collider collider { get; }
-        public Transform transform => gameObject.transform;
-        public Rigidbody rigidbody => gameObject.rigidbody;
         public ContactPoint[] contacts { get; }
     }
 
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider.transform;
     }
 
     public static class Physics
     {
         static Vector3 g = new Vector3(0, -9.81f, 0);
-        public static Vector3 gravity { get => g; set => g = value; }
+        public static Vector3 gravity => g;
 
         /// <summary>The nearest enabled collider of an active object whose bounds the ray enters within maxDistance.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
@@ -147,7 +139,7 @@ namespace UnityEngine
                          .SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList())
             {
                 float t = Enter(c.bounds, origin, d);
-                if (t >= 0 && t <= best) { best = t; hit = new RaycastHit { collider = c, distance = t, point = origin + d * t }; }
+                if (t >= 0 && t <= best) { best = t; hit = new RaycastHit { collider = c }; }
             }
             return hit.collider != null;
         }

@@ -32,7 +32,6 @@ namespace UnityEngine
         internal static bool InFixedStep { get; private set; }
         public static int LoadedLevel { get; private set; } = -1;
         public static string LoadedLevelName => LoadedLevel < 0 ? "" : levels[LoadedLevel].name;
-        public static int FrameCount { get; private set; }
 
         /// <summary>Every live object, in the order of creation.</summary>
         public static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed);
@@ -62,7 +61,6 @@ namespace UnityEngine
             destroys.Clear();
             later.Clear();
             fixedTime = 0;
-            FrameCount = 0;
             LoadedLevel = -1;
             pendingLevel = 0;
             Frame();
@@ -120,7 +118,6 @@ namespace UnityEngine
             }
             Time.Advance();
             Input.Advance();
-            FrameCount++;
         }
 
         static List<Behaviour> Runnable() =>
@@ -271,7 +268,6 @@ namespace UnityEngine
         static float now;
 
         public static float timeScale { get => scale; set => scale = value; }
-        public static float fixedDeltaTime => PlayerLoop.FixedStep;
         public static float deltaTime => PlayerLoop.InFixedStep ? PlayerLoop.FixedStep : PlayerLoop.FixedStep * scale;
         /// <summary>Scaled seconds since the launch.</summary>
         public static float time => now;
@@ -295,7 +291,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
