@@ -91,6 +91,10 @@ namespace Tests
 
             Play("enter SportscarNewArea\nenter EnterCar8\ntap SwitchVehicle\ntap SwitchVehicle\nleave SportscarNewArea");
             Assert.False(Car("SportscarNew").GetComponent<SeekSteer>().enabled);
+
+            // A car parked by another car stays parked when the player walks out of its area.
+            Play("enter Sportscar Saloon\nenter Car5Area\nleave Car5Area");
+            Assert.True(Parked("Sportscar"));
         }
 
         [Fact]
