@@ -322,16 +322,19 @@ namespace Example
             chaseCamera.AddComponent<HelicopterCamera>().playerCar = helicopter.transform;
 
             // Houses, garage, gun store.
+            var houses = new GameObject[6];
             for (int i = 1; i <= 5; i++)
             {
                 var at = new Vector3(-60 * i, 0, -40);
-                Trigger("House " + i, at).AddComponent<makeMapObject>().image = mapIcon;
+                houses[i] = Trigger("House " + i, at);
+                houses[i].AddComponent<makeMapObject>().image = mapIcon;
                 Set(save, "House" + i + "StartPosition", Obj("House" + i + "Start", at + new Vector3(0, 0, -8)));
             }
             GameObject garageCars = Obj("GarageCars", new Vector3(100, 0, -100));
+            var carStands = new GameObject[4];
             for (int i = 1; i <= 3; i++)
             {
-                Trigger("BuyCar" + i, new Vector3(10 * i, 0, 0), garageCars.transform);
+                carStands[i] = Trigger("BuyCar" + i, new Vector3(10 * i, 0, 0), garageCars.transform);
                 Set(save, "BuyCar" + i + "Pointred", Obj("BuyCar" + i + "Pointred", new Vector3(10 * i, 3, 0), garageCars.transform, active: false));
             }
             GameObject garageExit = Trigger("GarageExit", new Vector3(-10, 0, 0), garageCars.transform);
@@ -344,7 +347,8 @@ namespace Example
             save.GarageExitPosition = Obj("GarageExitPosition", new Vector3(100, 0, -50));
 
             GameObject gunObjects = Obj("GunObjects", new Vector3(-100, 0, -100));
-            for (int i = 1; i <= 3; i++) Trigger("BuyGun" + i, new Vector3(10 * i, 0, 0), gunObjects.transform);
+            var gunStands = new GameObject[4];
+            for (int i = 1; i <= 3; i++) gunStands[i] = Trigger("BuyGun" + i, new Vector3(10 * i, 0, 0), gunObjects.transform);
             Trigger("GunStoreExit", new Vector3(0, 0, -10), gunObjects.transform);
             GameObject gunStoreEnter = Trigger("WeaponShopEnter", new Vector3(-100, 0, -60));
             GunStoreScript gunStore = gunStoreEnter.AddComponent<GunStoreScript>();
@@ -439,14 +443,14 @@ namespace Example
             missions.Mission5Fire = Obj("Fire", new Vector3(150, 0, -150), active: false);
             missions.BlowBomb = blowBomb;
             missions.CarBlownMaterial = blown;
-            missions.House = FindByName("House 2").transform;
+            missions.House = houses[2].transform;
             missions.GarageEnter = garageEnter.transform;
             missions.GarageExit = garageExit.transform;
-            missions.BuyCar1 = FindByName("BuyCar1").transform;
+            missions.BuyCar1 = carStands[1].transform;
             missions.Mission7Car = vehicles["Challenger"].Root.transform;
             missions.Mission8Car = vehicles["Porsche"].Root;
             missions.WeaponShopEnter = gunStoreEnter.transform;
-            missions.WeaponShopM4 = FindByName("BuyGun3").transform;
+            missions.WeaponShopM4 = gunStands[3].transform;
             missions.Mission10 = mission10;
             missions.Helicopter = helicopter.transform;
             missions.Mission10PickupPoint1 = pickups[0];
@@ -515,12 +519,6 @@ namespace Example
             smoothCamera.AddComponent<Camera>().enabled = false;
             smoothCamera.AddComponent<SmoothCamera>().target = player.transform;
             Obj("Sensor", new Vector3(100, 1, -120)).AddComponent<RaycastScript>();
-        }
-
-        static GameObject FindByName(string name)
-        {
-            foreach (GameObject g in PlayerLoop.Objects) if (g.name == name) return g;
-            return null;
         }
     }
 }

@@ -10,8 +10,7 @@ namespace Tests
     {
         public VehicleTests() => Play("tap PlayButton");
 
-        static GameObject Car(string name) => Named(name);
-        static bool Parked(string name) => !Car(name).GetComponent<SeekSteer>().enabled && Car(name).rigidbody.isKinematic;
+        static bool Parked(string name) => !Named(name).GetComponent<SeekSteer>().enabled && Named(name).rigidbody.isKinematic;
 
         [Fact]
         public void TheTruckIsEnteredFromItsZoneAndLeftAtItsGetOutPosition()
@@ -22,8 +21,8 @@ namespace Tests
             string inside = Play("tap SwitchVehicle");
             Assert.Contains("in Truck", inside);
             Assert.Contains("panels: PauseGameObject Canvas", inside);
-            Assert.Equal("PlayerCar", Car("Truck").tag);
-            Assert.True(Car("Truck").GetComponentInChildren<Camera>().enabled);
+            Assert.Equal("PlayerCar", Named("Truck").tag);
+            Assert.True(Named("Truck").GetComponentInChildren<Camera>().enabled);
 
             Assert.Contains("player at (-23.0, 0.0, 10.0) on foot", Play("tap SwitchVehicle"));
         }
@@ -32,19 +31,19 @@ namespace Tests
         public void TheEnteredCarDrivesFromTheAxesAndCarControlsSetsTheTruckWheels()
         {
             Play("enter Car1Area\nenter EnterCar1\ntap SwitchVehicle\naxis Vertical 1\nwait 1");
-            Assert.Equal(20f, Car("Sedan 2").transform.position.z - 40f, 0);
-            WheelCollider wheel = Named("FR", Car("Truck")).GetComponent<WheelCollider>();
+            Assert.Equal(20f, Named("Sedan 2").transform.position.z - 40f, 0);
+            WheelCollider wheel = Named("FR", Named("Truck")).GetComponent<WheelCollider>();
             Assert.Equal(1f, wheel.motorTorque);
-            Assert.Equal(1.5f, Car("Truck").GetComponentInChildren<AudioSource>().pitch);
+            Assert.Equal(1.5f, Named("Truck").GetComponentInChildren<AudioSource>().pitch);
         }
 
         [Fact]
         public void TrafficFollowsItsWaypointsAndParksForAnotherCar()
         {
-            Vector3 start = Car("Saloon").transform.position;
+            Vector3 start = Named("Saloon").transform.position;
             Play("wait 10");
-            Assert.NotEqual(start, Car("Saloon").transform.position);
-            Assert.True(Car("Saloon").GetComponentInChildren<RotateWheels>().enabled);
+            Assert.NotEqual(start, Named("Saloon").transform.position);
+            Assert.True(Named("Saloon").GetComponentInChildren<RotateWheels>().enabled);
 
             Play("enter Saloon Sedan");
             Assert.True(Parked("Saloon"));
@@ -90,7 +89,7 @@ namespace Tests
             Assert.False(Parked("SedanNew"));
 
             Play("enter SportscarNewArea\nenter EnterCar8\ntap SwitchVehicle\ntap SwitchVehicle\nleave SportscarNewArea");
-            Assert.False(Car("SportscarNew").GetComponent<SeekSteer>().enabled);
+            Assert.False(Named("SportscarNew").GetComponent<SeekSteer>().enabled);
 
             // A car parked by another car stays parked when the player walks out of its area.
             Play("enter Sportscar Saloon\nenter Car5Area\nleave Car5Area");
@@ -101,9 +100,9 @@ namespace Tests
         public void TiltSteeringTurnsTheCarFromTheTilt()
         {
             Play("enter Car1Area\nenter EnterCar1\ntap SwitchVehicle\ntilt 0.5\nwait 1");
-            Assert.Equal(0f, Car("Sedan 2").transform.eulerAngles.y, 1);
+            Assert.Equal(0f, Named("Sedan 2").transform.eulerAngles.y, 1);
             Play("tap PauseButton\ntap PauseControls\ntap OptionsTilt\ntap OptionsBack\ntap PauseResume\nwait 1");
-            Assert.InRange(Car("Sedan 2").transform.eulerAngles.y, 30f, 32f);
+            Assert.InRange(Named("Sedan 2").transform.eulerAngles.y, 30f, 32f);
         }
     }
 }
