@@ -93,6 +93,53 @@ public GameObject Helicopter;
 	/// scene loads until it is reset.
 	/// </summary>
 	public static float HelicopterTextTimer = 3f;
+
+	void Start ()
+	{
+		// The zone flags are static and outlive a level reload, while the player always starts
+		// on foot outside every zone.
+		ShowEnterExitButton = false;
+		TruckZoneEntered = false;
+		BuggyZoneEntered = false;
+		Car1ZoneEntered = false;
+		Car2ZoneEntered = false;
+		Car3ZoneEntered = false;
+		Car4ZoneEntered = false;
+		Car5ZoneEntered = false;
+		Car6ZoneEntered = false;
+		Car7ZoneEntered = false;
+		Car8ZoneEntered = false;
+		Car9ZoneEntered = false;
+		Car10ZoneEntered = false;
+		Car11ZoneEntered = false;
+		Car12ZoneEntered = false;
+		Car13ZoneEntered = false;
+		Car14ZoneEntered = false;
+		Car15ZoneEntered = false;
+		Car16ZoneEntered = false;
+		Car17ZoneEntered = false;
+		HelicopterZoneEntered = false;
+		MayEnterTruck = false;
+		MayEnterBuggy = false;
+		MayEnterCar1 = false;
+		MayEnterCar2 = false;
+		MayEnterCar3 = false;
+		MayEnterCar4 = false;
+		MayEnterCar5 = false;
+		MayEnterCar6 = false;
+		MayEnterCar7 = false;
+		MayEnterCar8 = false;
+		MayEnterCar9 = false;
+		MayEnterCar10 = false;
+		MayEnterCar11 = false;
+		MayEnterCar12 = false;
+		MayEnterCar13 = false;
+		MayEnterCar14 = false;
+		MayEnterCar15 = false;
+		MayEnterCar16 = false;
+		MayEnterCar17 = false;
+		MayEnterHelicopter = false;
+	}
 	
 	void Update ()
 	{

@@ -235,11 +235,31 @@ public class GUIControls : MonoBehaviour
 
 
 		// The Canvas is enabled above and then disabled here, so the game always starts on foot
-		// with the driving controls hidden.
+		// with the driving controls hidden and no vehicle driven.
 		Canvas.SetActive(false);
 		PlayerOnly=true;
 		PlayerControlling=true;
 		VehicleControlling=false;
+		DrivingTruck=false;
+		DrivingBuggy=false;
+		DrivingCar1=false;
+		DrivingCar2=false;
+		DrivingCar3=false;
+		DrivingCar4=false;
+		DrivingCar5=false;
+		DrivingCar6=false;
+		DrivingCar7=false;
+		DrivingCar8=false;
+		DrivingCar9=false;
+		DrivingCar10=false;
+		DrivingCar11=false;
+		DrivingCar12=false;
+		DrivingCar13=false;
+		DrivingCar14=false;
+		DrivingCar15=false;
+		DrivingCar16=false;
+		DrivingCar17=false;
+		FlyingHelicopter=false;
 
 		PlayerArea.SetActive(false);
 
@@ -679,8 +699,7 @@ public class GUIControls : MonoBehaviour
 			
 			if(Input.GetTouch(i).phase == TouchPhase.Began)
 			{
-				// Wheel steering: wheel on and accelerometer off on every vehicle. The wheel flag
-				// covers only the truck, buggy and Car1 to Car14.
+				// Wheel steering: wheel on and accelerometer off on every vehicle.
 				if (OptionsWheel.HitTest(Input.GetTouch(i).position) && OptionsOpen && !GamePaused)
 				{
 					TruckCab.GetComponent<CarControllerV2> ().steeringWheelControl = true;
@@ -699,6 +718,9 @@ public class GUIControls : MonoBehaviour
 					Car12.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 					Car13.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 					Car14.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+					Car15.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+					Car16.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+					Car17.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 
 					TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
 					Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
@@ -755,6 +777,9 @@ public class GUIControls : MonoBehaviour
 					Car12.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 					Car13.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 					Car14.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+					Car15.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+					Car16.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+					Car17.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 
 					TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
 					Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
@@ -793,9 +818,7 @@ public class GUIControls : MonoBehaviour
 			{
 				if (OptionsTilt.HitTest(Input.GetTouch(i).position) && OptionsOpen && !GamePaused)
 				{
-					// Tilt steering: the accelerometer flag covers the truck, buggy and Car1 to
-					// Car14, while the wheel flag is cleared on all vehicles including Car15 to
-					// Car17.
+					// Tilt steering: accelerometer on and wheel off on every vehicle.
 					TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 					Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 					Car1.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
@@ -812,6 +835,9 @@ public class GUIControls : MonoBehaviour
 					Car12.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 					Car13.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 					Car14.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+					Car15.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+					Car16.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+					Car17.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 
 					TruckCab.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 					Buggy.GetComponent<CarControllerV2> ().steeringWheelControl = false;

@@ -140,7 +140,7 @@ public class SeekSteer : MonoBehaviour
             {
                 InAI1Area = true;
             }
-            if(Vehicle.name == "Challenger")
+            if(Vehicle.name == "Saloon 2")
             {
                 InAI2Area = true;
             }
@@ -223,7 +223,7 @@ public class SeekSteer : MonoBehaviour
             {
                 InAI1Area = false;
             }
-            if(Vehicle.name == "Challenger")
+            if(Vehicle.name == "Saloon 2")
             {
                 InAI2Area = false;
             }

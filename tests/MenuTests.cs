@@ -118,5 +118,18 @@ namespace Tests
             Assert.Contains("level StartScreen", Play("tap PauseButton\ntap PauseQuit"));
             Assert.False(CompleteMissions.MissionsCompleting || CompleteMissions.CompletingMission1);
         }
+
+        [Fact]
+        public void RestartAndQuitWhileDrivingStartOnFoot()
+        {
+            foreach (string leave in new[] { "enter EnterCar2\ntap SwitchVehicle\ntap PauseButton\ntap PauseRestart",
+                         "enter TruckEnter\ntap SwitchVehicle\ntap PauseButton\ntap PauseQuit\ntap PlayButton" })
+            {
+                string screen = Play(leave);
+                Assert.Contains("player at (0.0, 0.0, 0.0) on foot", screen);
+                Assert.DoesNotContain("SwitchVehicle", screen);
+                Assert.Contains("Mission 1", Play("enter MissionPoint"));
+            }
+        }
     }
 }

@@ -92,17 +92,31 @@ namespace Tests
             Assert.False(Named("SportscarNew").GetComponent<SeekSteer>().enabled);
 
             // A car parked by another car stays parked when the player walks out of its area.
-            Play("enter Sportscar Saloon\nenter Car5Area\nleave Car5Area");
-            Assert.True(Parked("Sportscar"));
+            foreach (var (car, area) in new[] { ("Sportscar", "Car5Area"), ("Saloon 2", "Car2Area") })
+            {
+                Play($"enter {car} Saloon\nenter {area}\nleave {area}");
+                Assert.True(Parked(car));
+            }
         }
 
         [Fact]
-        public void TiltSteeringTurnsTheCarFromTheTilt()
+        public void TiltSteeringTurnsEveryCarFromTheTiltUntilWheelIsChosen()
         {
-            Play("enter Car1Area\nenter EnterCar1\ntap SwitchVehicle\ntilt 0.5\nwait 1");
-            Assert.Equal(0f, Named("Sedan 2").transform.eulerAngles.y, 1);
-            Play("tap PauseButton\ntap PauseControls\ntap OptionsTilt\ntap OptionsBack\ntap PauseResume\nwait 1");
-            Assert.InRange(Named("Sedan 2").transform.eulerAngles.y, 30f, 32f);
+            float Turn(string zone, string car)
+            {
+                float before = Named(car).transform.eulerAngles.y;
+                Play($"enter {zone}\ntap SwitchVehicle\nwait 1\ntap SwitchVehicle\nleave {zone}");
+                return Mathf.DeltaAngle(before, Named(car).transform.eulerAngles.y);
+            }
+            string Choose(string scheme) => Play($"tap PauseButton\ntap PauseControls\ntap {scheme}\ntap OptionsBack\ntap PauseResume");
+
+            Play("key Q\nenter GarageEnter\nenter BuyCar1\ntap BuyCarYes\nenter GarageExit\ntilt 0.5");
+            Assert.Equal(0f, Turn("EnterCar15", "Challenger"), 1);
+            Choose("OptionsTilt");
+            foreach (var (zone, car) in new[] { ("TruckEnter", "Truck"), ("EnterCar2", "Saloon 2"), ("EnterCar15", "Challenger") })
+                Assert.InRange(Turn(zone, car), 29f, 32f);
+            Choose("OptionsWheel");
+            Assert.Equal(0f, Turn("EnterCar15", "Challenger"), 1);
         }
     }
 }
