@@ -195,7 +195,7 @@ namespace Example
             player.AddComponent<Rigidbody>().freezeRotation = true;
             GameObject playerArea = Trigger("PlayerArea", Vector3.zero, player.transform, "PlayerArea", size: 10);
             GameObject bombInHand = Obj("BombInHand", new Vector3(0, 1, 0.5f), player.transform, active: false);
-            GameObject realBullet = Obj("RealBullet", new Vector3(0, -50, 0));
+            GameObject realBullet = Obj("RealBullet", new Vector3(0, 500, 0));
             GunScript gun = player.AddComponent<GunScript>();
             gun.Player = player;
             foreach (string part in new[] { "Gun", "AK", "M4" })
@@ -235,7 +235,6 @@ namespace Example
             // The bullet that holds the cars: its copies are the shots.
             Rigidbody bulletBody = realBullet.AddComponent<Rigidbody>();
             bulletBody.useGravity = false;
-            bulletBody.isKinematic = true;
             realBullet.AddComponent<CapsuleCollider>().radius = 0.05f;
             realBullet.tag = "Bullet";
             realBullet.AddComponent<AudioSource>();

@@ -341,9 +341,9 @@ public class GUIControls : MonoBehaviour
 		// clears SwitchWeaponClicked, so a single click advances only one step even though all
 		// three blocks run in the same frame.
 		if(SaveGameScript.BoughtGun2 || SaveGameScript.OwnGun2){
-            if(WithPistol && !WithAK && !WithM4 ){
-				// ShowGun2 forces the switch without a click and is cleared once the AK is shown.
-				// It is a one-shot request.
+            if((WithPistol && !WithAK && !WithM4) || SaveGameScript.ShowGun2){
+				// ShowGun2 forces the switch without a click, whatever is held, and is cleared once
+				// the AK is shown. It is a one-shot request.
 				if(SwitchWeaponClicked || SaveGameScript.ShowGun2){
 					AKTexture.enabled=true;
 					PistolTexture.enabled=false;
@@ -363,9 +363,9 @@ public class GUIControls : MonoBehaviour
 
         if(SaveGameScript.BoughtGun3 || SaveGameScript.OwnGun3){
             // Without gun 2 bought, the M4 is reached directly from the pistol, giving a pistol to
-            // M4 to pistol cycle.
-            if( WithAK || (WithPistol && !SaveGameScript.BoughtGun2)){
-				if(!WithM4){
+            // M4 to pistol cycle. ShowGun3 forces the switch whatever is held.
+            if( WithAK || (WithPistol && !SaveGameScript.BoughtGun2) || SaveGameScript.ShowGun3){
+				if(!WithM4 || SaveGameScript.ShowGun3){
 					if(SwitchWeaponClicked || SaveGameScript.ShowGun3){
 						M4Texture.enabled=true;
 						PistolTexture.enabled=false;

@@ -234,8 +234,6 @@ void Update() {
 					}
 				}
 				
-				// This only updates while at least one touch exists.
-				tail_Rotor_Velocity = tail_Rotor_Velocity_While_Main_Rotor_Is_Still_Form_Wind_Force - HorizontalMobileInput;
 				
 				
 				
@@ -280,6 +278,10 @@ void Update() {
 			}
 		}
 		//Mobile controls end
+
+		if(MobileFlying){
+        tail_Rotor_Velocity = (max_Rotor_Force * rotor_Velocity) / max_tail_Rotor_Force - HorizontalMobileInput;
+        }
 		
 		audio.pitch = rotor_Velocity;
 
@@ -352,9 +354,8 @@ void Update() {
         rigidbody.AddRelativeTorque(torqueValue);
 		}
 		if(MobileFlying){
-        // In the touch branch the lean buttons feed the roll axis, while pitch still reads the
-        // Vertical axis.
-        Vector3 helicopterControls = new Vector3(Input.GetAxis("Vertical") * forward_Rotor_Torque_Multiplier, 1, -VerticalMobileInput * sideways_Rotor_Torque_Multiplier);
+        // In the touch branch the lean buttons feed the pitch axis.
+        Vector3 helicopterControls = new Vector3(VerticalMobileInput * forward_Rotor_Torque_Multiplier, 1, -Input.GetAxis("Horizontal2") * sideways_Rotor_Torque_Multiplier);
 
         if(main_Rotor_Active == true){
 		  torqueValue = helicopterControls * max_Rotor_Force * rotor_Velocity;       

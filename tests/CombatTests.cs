@@ -18,11 +18,17 @@ namespace Tests
             Fly();
             Assert.Contains("in Helicopter", Host.Screen());
             Assert.Contains("Up Down Left Right Front Back Fire", Host.Screen());
-            Play("hold Up 12");
-            Assert.True(Named("Helicopter").transform.position.y > 1);
-            float heading = Named("Helicopter").transform.eulerAngles.y;
+            Transform helicopter = Named("Helicopter").transform;
+            Play("hold Up 12\nwait 3");
+            Assert.True(helicopter.position.y > 1);
+            Assert.Equal(0f, Mathf.DeltaAngle(0, helicopter.eulerAngles.y), 1);
+            Play("hold Front 1");
+            Vector3 velocity = helicopter.rigidbody.velocity;
+            Assert.True(helicopter.forward.y < 0 && velocity.z > 0.5f && Mathf.Abs(velocity.x) < 0.01f);
+            Play("hold Back 2");
+            Assert.True(helicopter.forward.y > 0);
             Play("hold Left 1");
-            Assert.NotEqual(heading, Named("Helicopter").transform.eulerAngles.y);
+            Assert.True(Mathf.DeltaAngle(0, helicopter.eulerAngles.y) < -1);
 
             Play("tap Fire\nwait 0.4");
             Assert.NotNull(Host.Find("Missile R(Clone)"));
@@ -53,11 +59,13 @@ namespace Tests
         public void AimingFiresThePistolAtItsRateAndTheAmmoTextFollows()
         {
             Assert.Contains("AimTarget", Play("key T 0.1"));
-            Assert.NotNull(Host.Find("RealBullet(Clone)"));
+            Vector3 muzzle = Named("PistolMuzzle").transform.position;
+            Assert.True(Host.Find("RealBullet(Clone)").transform.position.z > muzzle.z + 0.05f);
             Play("wait 1");
             Assert.DoesNotContain("AimTarget", Host.Screen());
 
             Play("hold GunButton 1.3");
+            Assert.Contains(PlayerLoop.Objects, shot => shot.name == "RealBullet(Clone)" && shot.transform.position.z > 10);
             // A shot every 0.3 s while aiming.
             Assert.Equal(5, GunScript.PistolAmmoCount);
             Assert.Contains("text AmmoText: 1/5", Host.Screen());
@@ -83,23 +91,34 @@ namespace Tests
         }
 
         [Fact]
-        public void TheWeaponBoxCyclesOnlyThroughTheOwnedGuns()
+        public void TheWeaponBoxCyclesOnlyThroughTheOwnedGunsAndABoughtGunIsTakenInHand()
         {
             Play("tap WeaponBox");
             Assert.True(GUIControls.WithPistol);
-            Play("enter WeaponShopEnter\nenter BuyGun2\ntap BuyGunYes");
+            Play("enter WeaponShopEnter\nenter BuyGun2\ntap BuyGunYes\nleave BuyGun2");
             Assert.True(GUIControls.WithAK);
             Play("tap WeaponBox");
             Assert.True(GUIControls.WithPistol);
             Play("tap WeaponBox");
             Assert.True(GUIControls.WithAK);
-            Play("enter BuyGun3\ntap BuyGunYes\nkey X");
+            Play("tap WeaponBox");
+            Assert.True(GUIControls.WithPistol);
+
+            // The M4 bought with the pistol in hand.
+            string screen = Play("enter BuyGun3\ntap BuyGunYes\nleave BuyGun3");
+            Assert.True(GUIControls.WithM4);
+            Assert.Contains("M4Texture", screen);
+            Assert.Contains("text AmmoText: 1/30", screen);
+            Play("key X");
             Assert.True(GUIControls.WithPistol);
             Play("key X");
             Assert.True(GUIControls.WithAK);
             Play("key X");
             Assert.True(GUIControls.WithM4);
-            Assert.Contains("M4Texture", Host.Screen());
+
+            // The AK bought with the M4 in hand.
+            Assert.Contains("AKTexture", Play("enter BuyGun2\ntap BuyGunYes\nleave BuyGun2"));
+            Assert.True(GUIControls.WithAK);
         }
 
         [Fact]
