@@ -786,10 +786,12 @@ public class CompleteMissions : MonoBehaviour
             CompletingMission5 = false;
             CompletingMission1x = false;
             CompletingMission1x1 = false;
-            // CompletingMission2x and CompletingMission3x are not cleared here.
+            CompletingMission2x = false;
+            CompletingMission3x = false;
             CompletingMission10 = false;
 
             ObjectPickup.PickedUpPerson = false;
+            ObjectPickup.ObjectPickedUp = false;
 
         }
 
@@ -928,13 +930,13 @@ public class CompleteMissions : MonoBehaviour
             MissionTime = 300f;
             TextCountdown = 1.5f;
 
-            if (CompletingMission1 || CompletingMission2 || CompletingMission3)
+            // Mission 2 pays only in the police car, where it completes below; each mission is
+            // cleared there on the same frame, so its reward is paid once.
+            if (CompletingMission1 || (CompletingMission2 && DrivingPoliceCar) || CompletingMission3)
             {
                 GameText.enabled = true;
                 GameText.text = "Mission Completed! +$5000";
                 CompletionCountdown = 1.5f;
-                // GUIControls.TotalCoins += 5000 runs on every frame while the flag stays up, so
-                // the amount added depends on how long the flag is held.
                 GUIControls.TotalCoins += 5000;
             }
 
@@ -1076,10 +1078,11 @@ public class CompleteMissions : MonoBehaviour
 
 
 
-        // This is the final mission. It does not clear MissionsCompleting here; it only ends the
-        // mission timer and shows the closing text.
+        // This is the final mission. It ends the mission and its timer and shows the closing text.
         if (BlowUpCar && CompletingMission5)
         {
+            MissionsCompleting = false;
+            StartMissionCountdown = false;
             StartCompletionCountdown = true;
             Arrow.SetActive(false);
             TimeLeftText.enabled = false;
@@ -1445,7 +1448,7 @@ public class CompleteMissions : MonoBehaviour
 
         // While the player is in a vehicle, a hint is shown instead of starting a mission. It is
         // hidden again in OnTriggerExit.
-        if (Player.tag == "Player" && DrivingAnyCar)
+        if (Player.tag == "PlayerCar" && DrivingAnyCar)
         {
 
 
@@ -1474,7 +1477,7 @@ public class CompleteMissions : MonoBehaviour
 
     {
 
-        if (Player.tag == "Player" && DrivingAnyCar)
+        if (Player.tag == "PlayerCar" && DrivingAnyCar)
         {
 
             GameText.enabled = false;

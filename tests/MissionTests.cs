@@ -58,31 +58,49 @@ namespace Tests
             Play("enter MissionGTA\nenter FinishPoint\nwait 2\nenter FinishPoint\nwait 2");
             Assert.Equal(15000, GUIControls.TotalCoins);
             Assert.Contains("text GameText: Mission 2: Buy a building and save a game there.", Play("enter MissionPoint"));
+
+            // The police car mission pays nothing when its finish is walked into, and once when driven in.
+            Play("restart");
+            StartWith("1", "1x", "1x1", "2x", "3x");
+            Assert.Contains("Mission 6", Play("enter MissionPoint"));
+            Play("enter EnterCar3\ntap SwitchVehicle\ntap SwitchVehicle\nleave EnterCar3\nenter FinishPoint\nwait 4");
+            Assert.Equal(10000, GUIControls.TotalCoins);
+            Play("enter EnterCar3\ntap SwitchVehicle\nenter FinishPoint\nwait 4");
+            Assert.True(CompleteMissions.CompletedMission2);
+            Assert.Equal(15000, GUIControls.TotalCoins);
         }
 
         [Fact]
-        public void AMissionFailsWhenItsTimeRunsOutAndTheMarkerComesBack()
+        public void AMissionFailsWhenItsTimeRunsOutAndIsRetriedFromTheBeginning()
         {
             StartWith();
-            Play("enter MissionPoint\nwait 1");
+            Play("enter MissionPoint\nenter MissionGTA\nwait 1");
             Assert.False(Host.Find("MissionPoint").GetComponent<CapsuleCollider>().enabled);
             string screen = Play("wait 300.1");
             Assert.Contains("text GameText: Mission Failed", screen);
             Assert.DoesNotContain("TimeLeftText", screen);
             Assert.False(CompleteMissions.MissionsCompleting);
             Assert.Contains("Mission 1: Get the box", Play("wait 3\nenter MissionPoint"));
+            Assert.Null(Host.Find("FinishPoint"));
+        }
+
+        [Fact]
+        public void AFailedCarMissionDoesNotCompleteLater()
+        {
+            StartWith("1", "1x", "1x1");
+            Play("enter MissionPoint\nwait 301\nenter GarageEnter\nenter BuyCar1\ntap BuyCarYes\nenter GarageExit\nenter EnterCar15\ntap SwitchVehicle\nwait 2");
+            Assert.False(CompleteMissions.CompletedMission2x);
+            Assert.Equal(5000, GUIControls.TotalCoins);
         }
 
         [Fact]
         public void DrivingIntoTheMarkerOnlyShowsTheHint()
         {
             StartWith();
-            // Once left, the truck carries the Player tag; here it is pushed into the marker while the player drives.
-            Play("enter TruckEnter\ntap SwitchVehicle\ntap SwitchVehicle\nleave TruckEnter\nenter EnterCar1\ntap SwitchVehicle");
-            string screen = Play("enter MissionPoint Truck");
+            string screen = Play("enter EnterCar1\ntap SwitchVehicle\nenter MissionPoint");
             Assert.Contains("text GameText: Step out of the vehicle to complete missions", screen);
             Assert.False(CompleteMissions.MissionsCompleting);
-            Assert.DoesNotContain("GameText", Play("leave MissionPoint Truck"));
+            Assert.DoesNotContain("GameText", Play("leave MissionPoint"));
         }
 
         [Fact]
@@ -106,6 +124,7 @@ namespace Tests
             Play("leave DangerZone\ntap BlowBomb");
             Assert.True(CompleteMissions.BlowUpCar);
             Assert.Equal("Blown", Host.Find("BombCar").GetComponentInChildren<MeshRenderer>().material.name);
+            Assert.DoesNotContain("Mission Failed", Play("wait 300.1"));
         }
     }
 }
