@@ -92,7 +92,7 @@ namespace Example
 
         /// <summary>
         /// Fingers land at offsets from a point off the buttons, each moves by its delta during the
-        /// next frame, and all lift the frame after.
+        /// next frame, and all lift the frame after; a frame with no finger follows.
         /// </summary>
         static void Fingers(Vector2[] offsets, Vector2[] deltas)
         {
@@ -102,6 +102,7 @@ namespace Example
             for (int i = 0; i < ids.Length; i++) Input.MoveTouch(ids[i], centre + offsets[i] + deltas[i]);
             PlayerLoop.Frame();
             foreach (int id in ids) Input.EndTouch(id);
+            PlayerLoop.Frame();
             PlayerLoop.Frame();
         }
 

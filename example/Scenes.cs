@@ -501,6 +501,7 @@ namespace Example
             mapCamera.AddComponent<Camera>().enabled = false;
             mapCamera.AddComponent<TouchCamera>();
             GameObject followCamera = Obj("FollowCamera", new Vector3(0, 7.5f, 0));
+            followCamera.transform.rotation = Quaternion.Euler(90, 0, 0);
             followCamera.AddComponent<Camera>().enabled = false;
             followCamera.AddComponent<FollowTarget>().target = player.transform;
             GameObject lookCamera = Obj("FreeLookCamera", new Vector3(0, 2, -3), player.transform);

@@ -27,6 +27,6 @@ public class CameraRotate : MonoBehaviour
 		Quaternion rotation = Quaternion.Euler(0, desiredAngle, 0);
 		transform.position = target.transform.position - (rotation * offset);
 		
-		target.transform.LookAt(target.transform);
+		transform.LookAt(target.transform);
 	}
 }

@@ -31,6 +31,8 @@ namespace Tests
             Assert.Equal(2.5f, orbit.GetComponent<CameraOrbit>().Distance);
             Play("axis Mouse X 1\nwait 0.1\naxis Mouse X 0");
             Assert.Equal(75f, Named("FreeLookCamera").transform.localEulerAngles.y, 1);
+            Play("key N 1");
+            Assert.True(InView(Named("RotateCamera"), player) && InView(Named("FollowCamera"), player));
 
             Play("enter Car1Area\nenter EnterCar1\ntap SwitchVehicle\naxis Vertical 1\nwait 2");
             Assert.True(InView(Named("Camera", Named("Sedan 2")), Named("Sedan 2")));
@@ -62,15 +64,15 @@ namespace Tests
         }
 
         [Fact]
-        public void TheTouchCameraPansTurnsAndZoomsAndAPinchTwiceAsWideHalvesItsSize()
+        public void TheTouchCameraPansTurnsAndZoomsOneGestureAtATime()
         {
             GameObject map = Named("MapCamera");
-            Play("drag 72 0");
-            Assert.Equal(-1f, map.transform.position.x, 3);
-            Play("pinch 1 90");
-            Assert.Equal(270f, map.transform.eulerAngles.z, 1);
-            Play("pinch 2");
-            Assert.Equal(2.5f, map.GetComponent<Camera>().orthographicSize, 3);
+            Play("drag 72 0\ndrag 72 0");
+            Assert.Equal(-2f, map.transform.position.x, 3);
+            Play("pinch 1 90\npinch 1 90");
+            Assert.Equal(180f, map.transform.eulerAngles.z, 1);
+            Play("pinch 2\npinch 2");
+            Assert.Equal(1.25f, map.GetComponent<Camera>().orthographicSize, 3);
         }
 
         [Fact]
