@@ -170,9 +170,7 @@ void Update() {
 
 		float rotor_Velocity_When_On_Ground    = (rigidbody.mass * Mathf.Abs(Physics.gravity.y)) / (max_Rotor_Force);
 		// The line above is the throttle whose lift equals weight. For example, mass 1000 with g
-		// 9.81 gives 9810 / 22241.107 ≈ 0.44. This line is the tail share that cancels main-rotor
-		// torque; at 0.44 it is 22241.107 × 0.44 / 15000 ≈ 0.65.
-		float tail_Rotor_Velocity_While_Main_Rotor_Is_Still_Form_Wind_Force = (max_Rotor_Force * rotor_Velocity) / max_tail_Rotor_Force;	
+		// 9.81 gives 9810 / 22241.107 ≈ 0.44.
   
   // Every touch is tested against every button. Holds only count in the Stationary phase, so a
   // finger that is moving gives no input that frame.
@@ -279,8 +277,12 @@ void Update() {
 		}
 		//Mobile controls end
 
+		// This line is the tail share that cancels main-rotor torque at the throttle the touch
+		// input has left; at 0.44 it is 22241.107 × 0.44 / 15000 ≈ 0.65.
+		float tail_Rotor_Velocity_While_Main_Rotor_Is_Still_Form_Wind_Force = (max_Rotor_Force * rotor_Velocity) / max_tail_Rotor_Force;	
+
 		if(MobileFlying){
-        tail_Rotor_Velocity = (max_Rotor_Force * rotor_Velocity) / max_tail_Rotor_Force - HorizontalMobileInput;
+        tail_Rotor_Velocity = tail_Rotor_Velocity_While_Main_Rotor_Is_Still_Form_Wind_Force - HorizontalMobileInput;
         }
 		
 		audio.pitch = rotor_Velocity;
