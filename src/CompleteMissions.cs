@@ -1116,8 +1116,8 @@ public class CompleteMissions : MonoBehaviour
                 FinishPoint.gameObject.SetActive(false);
             }
 
-            // If the police car mission is finished in any other vehicle, it stays active. The
-            // marker is still turned back on, though, so it can be retriggered.
+            // If the police car mission is finished in any other vehicle, it stays active, and
+            // its block below sets it running again on the same frame.
             if (CompletingMission2 && DrivingPoliceCar)
             {
                 MissionsCompleting = false;
@@ -1176,12 +1176,14 @@ public class CompleteMissions : MonoBehaviour
 
 
 
-        // While the police car mission runs, the arrow is forced on and the mission timer keeps
-        // running every frame. The finish point only appears once the player is in the police car.
+        // While the police car mission runs, the arrow is forced on and the mission and its timer
+        // keep running every frame. The finish point only appears once the player is in the police
+        // car.
         if (CompletingMission2)
         {
 
             Arrow.gameObject.SetActive(true);
+            MissionsCompleting = true;
             StartMissionCountdown = true;
 
             CompletingMission1 = false;

@@ -434,14 +434,14 @@ public class GUIControls : MonoBehaviour
 		if(Input.GetKey(KeyCode.G)){
 			Time.timeScale=2f;}
 
-		if(Input.GetKey(KeyCode.Q)){
+		if(Input.GetKeyDown(KeyCode.Q)){
 			TotalCoins=TotalCoins+10000;
 			GunScript.PistolAmmoCount+=3;
 			GunScript.M4AmmoCount+=3;
 			
 		}
 
-		if(Input.GetKey(KeyCode.E)){
+		if(Input.GetKeyDown(KeyCode.E)){
 			TotalCoins=TotalCoins-10000;}
 
 		// PlayerArea is active only while in a vehicle.
@@ -469,7 +469,8 @@ public class GUIControls : MonoBehaviour
 		AdsTimer=AdsTimer+Time.deltaTime;
 
 		// The condition holds on every frame inside the window. For example, at 60 fps a 3 s
-		// window spans about 180 frames. The 1840, 1960 and 2080 windows are 0.1 s wide.
+		// window spans about 180 frames. The 1840, 1960 and 2080 windows are 0.1 s wide, so they
+		// also hold on a frame that steps over them.
 		if(AdsTimer >=40 && AdsTimer <= 43)
 		{
 			UnityAds.RewardedVideo.ShowAd();
@@ -550,17 +551,17 @@ public class GUIControls : MonoBehaviour
 			UnityAds.RewardedVideo.ShowAd();
 		}
 
-		if(AdsTimer >=1840 && AdsTimer <= 1840.1f)
+		if(AdsTimer >=1840 && AdsTimer - Time.deltaTime <= 1840.1f)
 		{
 			UnityAds.RewardedVideo.ShowAd();
 		}
 
-		if(AdsTimer >=1960 && AdsTimer <= 1960.1f)
+		if(AdsTimer >=1960 && AdsTimer - Time.deltaTime <= 1960.1f)
 		{
 			UnityAds.RewardedVideo.ShowAd();
 		}
 
-		if(AdsTimer >=2080 && AdsTimer <= 2080.1f)
+		if(AdsTimer >=2080 && AdsTimer - Time.deltaTime <= 2080.1f)
 		{
 			UnityAds.RewardedVideo.ShowAd();
 		}
@@ -610,9 +611,9 @@ public class GUIControls : MonoBehaviour
 			{
 				if (PauseResume.HitTest(Input.GetTouch(i).position) && GamePaused)
 				{
-					// On resume, the driving Canvas comes back when in a vehicle, otherwise the
-					// on-foot controls.
-					if(VehicleControlling)
+					// On resume, the driving Canvas comes back when in a car, otherwise the
+					// on-foot controls. The helicopter's controls stay up through the pause.
+					if(VehicleControlling && !FlyingHelicopter)
 					Canvas.SetActive(true);
 					else if(PlayerOnly)
 					{PlayerControls.SetActive(true);}
@@ -750,7 +751,7 @@ public class GUIControls : MonoBehaviour
 					AudioListener.pause=true;
 					// After choosing a scheme, time and audio stay frozen while the matching
 					// control set is shown.
-					if(VehicleControlling)
+					if(VehicleControlling && !FlyingHelicopter)
 						Canvas.SetActive(true);
 					else if(PlayerOnly)
 					PlayerControls.SetActive(true);
@@ -807,7 +808,7 @@ public class GUIControls : MonoBehaviour
 					
 					Time.timeScale = 0; 
 					AudioListener.pause=true;
-					if(VehicleControlling)
+					if(VehicleControlling && !FlyingHelicopter)
 						Canvas.SetActive(true);
 					else if(PlayerOnly)
 						PlayerControls.SetActive(true);
@@ -865,7 +866,7 @@ public class GUIControls : MonoBehaviour
 					
 					Time.timeScale = 0; 
 					AudioListener.pause=true;
-					if(VehicleControlling)
+					if(VehicleControlling && !FlyingHelicopter)
 						Canvas.SetActive(true);
 					else if(PlayerOnly)
 						PlayerControls.SetActive(true);
@@ -1830,7 +1831,8 @@ public class GUIControls : MonoBehaviour
 						PlayerControlling=true;
 						VehicleControlling=false;
 						TruckCab.GetComponentInChildren<AudioSource>().audio.enabled=false;
-						TruckCab.tag="Player";
+						TruckCab.tag="AICars";
+						TruckCab.GetComponentInChildren<BoxCollider>().tag="AICars";
 						GunButton.enabled=false;	
 						ResetAnimator();
 
@@ -1855,6 +1857,8 @@ public class GUIControls : MonoBehaviour
 						PlayerControlling=true;
 						VehicleControlling=false;
 						Buggy.GetComponentInChildren<AudioSource>().audio.enabled=false;
+						Buggy.tag="AICars";
+						Buggy.GetComponentInChildren<BoxCollider>().tag="AICars";
 						GunButton.enabled=false;
 						ResetAnimator();
 
@@ -2229,7 +2233,6 @@ public class GUIControls : MonoBehaviour
 						ResetAnimator();
 					}
 					
-					// The Car15 to Car17 exits do not restore the "AICars" tag set on entry.
 					if(DrivingCar15 && VehicleControlling && !PlayerOnly)
 					{
 						Player.SetActive(true);
@@ -2249,7 +2252,8 @@ public class GUIControls : MonoBehaviour
 						PlayerControlling=true;
 						VehicleControlling=false;
 						Car15.GetComponentInChildren<AudioSource>().audio.enabled=false;
-
+						Car15.tag="AICars";
+						Car15.GetComponentInChildren<BoxCollider>().tag="AICars";
 						GunButton.enabled=false;	
 						ResetAnimator();
 					}
@@ -2273,7 +2277,8 @@ public class GUIControls : MonoBehaviour
 						PlayerControlling=true;
 						VehicleControlling=false;
 						Car16.GetComponentInChildren<AudioSource>().audio.enabled=false;
-
+						Car16.tag="AICars";
+						Car16.GetComponentInChildren<BoxCollider>().tag="AICars";
 						GunButton.enabled=false;	
 						ResetAnimator();
 					}
@@ -2297,13 +2302,14 @@ public class GUIControls : MonoBehaviour
 						PlayerControlling=true;
 						VehicleControlling=false;
 						Car17.GetComponentInChildren<AudioSource>().audio.enabled=false;
-
+						Car17.tag="AICars";
+						Car17.GetComponentInChildren<BoxCollider>().tag="AICars";
 						GunButton.enabled=false;	
 						ResetAnimator();
 					}
 					//leave the helicopter
 
-					if(FlyingHelicopter && FlyingHelicopter)
+					if(FlyingHelicopter && VehicleControlling && !PlayerOnly)
 					{
 						// The helicopter exit turns the gun button back on, unlike the car exits,
 						// which turn it off.

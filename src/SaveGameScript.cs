@@ -934,17 +934,17 @@ public class SaveGameScript : MonoBehaviour
                 }
             }
 
-            // Each car's Yes handler is tied to its zone and to !OwnCar. OwnCar is only loaded
-            // from PlayerPrefs in Start, so a car bought this session is recorded in BoughtCar
-            // instead.
+            // Each car's Yes handler is tied to its zone and to !OwnCar. A purchase sets OwnCar,
+            // so the car's stand offers it no more, and records it in BoughtCar as well.
             if (Input.GetTouch(f).phase == TouchPhase.Began)
             {
                 if (BuyCarYes.HitTest(Input.GetTouch(f).position)
                     && InCar1Area && ShowBuyCar && !OwnCar1)
                 {
-                    // BoughtCar marks the purchase for SaveGameStats. The car becomes owned on the
+                    // BoughtCar marks the purchase for SaveGameStats. The car stays owned on the
                     // next launch only if the player saves at a house first.
                     BoughtCar1 = true;
+                    OwnCar1 = true;
                     BuyCar.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -969,6 +969,7 @@ public class SaveGameScript : MonoBehaviour
                     && InCar2Area && ShowBuyCar && !OwnCar2)
                 {
                     BoughtCar2 = true;
+                    OwnCar2 = true;
                     BuyCar.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -993,6 +994,7 @@ public class SaveGameScript : MonoBehaviour
                     && InCar3Area && ShowBuyCar && !OwnCar3)
                 {
                     BoughtCar3 = true;
+                    OwnCar3 = true;
                     BuyCar.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -1062,6 +1064,7 @@ public class SaveGameScript : MonoBehaviour
                     && InGun1Area && ShowBuyGun)
                 {
                     BoughtGun1 = true;
+                    OwnGun1 = true;
                     BuyGun.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -1091,6 +1094,7 @@ public class SaveGameScript : MonoBehaviour
                     && InGun2Area && ShowBuyGun)
                 {
                     BoughtGun2 = true;
+                    OwnGun2 = true;
                     BuyGun.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -1117,6 +1121,7 @@ public class SaveGameScript : MonoBehaviour
                     && InGun3Area && ShowBuyGun)
                 {
                     BoughtGun3 = true;
+                    OwnGun3 = true;
                     BuyGun.SetActive(false);
                     Time.timeScale = 1;
                     AudioListener.pause = false;
@@ -1346,7 +1351,7 @@ public class SaveGameScript : MonoBehaviour
             }
         }
 
-        else if (other.gameObject.name == "BuyCar1")
+        else if (other.gameObject.name == "BuyCar1" && !OwnCar1)
         {
             InCar1Area = true;
             InCar2Area = false;
@@ -1366,7 +1371,7 @@ public class SaveGameScript : MonoBehaviour
             }
         }
 
-        else if (other.gameObject.name == "BuyCar2")
+        else if (other.gameObject.name == "BuyCar2" && !OwnCar2)
         {
             InCar2Area = true;
             InCar1Area = false;
@@ -1399,7 +1404,7 @@ public class SaveGameScript : MonoBehaviour
             }
         }
 
-        else if (other.gameObject.name == "BuyCar3")
+        else if (other.gameObject.name == "BuyCar3" && !OwnCar3)
         {
             InCar3Area = true;
             InCar2Area = false;
@@ -1540,8 +1545,8 @@ public class SaveGameScript : MonoBehaviour
             PlayerPrefs.SetInt("OwnHouse5", 1);
         }
 
-        // Cars and guns are persisted from the session purchase flags (BoughtCar, BoughtGun). The
-        // Own flags are what Start reads back on the next launch.
+        // Cars are persisted from the session purchase flags (BoughtCar), guns from OwnGun, which
+        // a purchase sets. The Own flags are what Start reads back on the next launch.
         if (BoughtCar1)
         {
             PlayerPrefs.SetInt("OwnCar1", 1);
@@ -1557,17 +1562,17 @@ public class SaveGameScript : MonoBehaviour
             PlayerPrefs.SetInt("OwnCar3", 1);
         }
 
-        if (BoughtGun1)
+        if (OwnGun1)
         {
             PlayerPrefs.SetInt("OwnGun1", 1);
         }
 
-        if (BoughtGun2)
+        if (OwnGun2)
         {
             PlayerPrefs.SetInt("OwnGun2", 1);
         }
 
-        if (BoughtGun3)
+        if (OwnGun3)
         {
             PlayerPrefs.SetInt("OwnGun3", 1);
         }

@@ -89,6 +89,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHelicopterResumesWithItsOwnControlsAlone()
+        {
+            Play("key R\nenter MissionPoint\nenter HelicopterArea\ntap SwitchVehicle");
+            foreach (string pause in new[] { "tap PauseButton\ntap PauseResume", "tap PauseButton\ntap PauseControls\ntap OptionsWheel\ntap OptionsBack\ntap PauseResume" })
+            {
+                string screen = Play(pause);
+                Assert.Contains("panels: PauseGameObject HelicopterControls", screen);
+                Assert.Contains("time runs", screen);
+            }
+        }
+
+        [Fact]
         public void TheMenusAnswerOnlyInTheirOwnState()
         {
             TouchWhere("GraphicsLow");

@@ -39,8 +39,9 @@ namespace Tests
         public void TheSaveRestoresCoinsAmmoHousesCarsGunsAndMissions()
         {
             Play("enter MissionPoint\nenter MissionGTA\nenter FinishPoint\nwait 2");
-            Play("enter WeaponShopEnter\nenter BuyGun2\ntap BuyGunYes\nenter GunStoreExit");
-            Play("enter GarageEnter\nenter BuyCar1\ntap BuyCarYes\nenter GarageExit");
+            // Declining at a stand again keeps what was bought there.
+            Play("enter WeaponShopEnter\nenter BuyGun2\ntap BuyGunYes\nenter BuyGun2\ntap BuyGunNo\nenter GunStoreExit");
+            Play("enter GarageEnter\nenter BuyCar1\ntap BuyCarYes\nenter BuyCar1\ntap BuyCarNo\nenter GarageExit");
             Play("key Q\nenter House 4\ntap BuyBuildingYes\ntap SaveGameYes");
 
             Play("restart\ntap PlayButton");
@@ -72,7 +73,8 @@ namespace Tests
             Play("tap SwitchVehicle\nenter GarageEnter");
             Assert.True(Named("GarageCars").activeSelf);
             Assert.Contains("text CarPriceText: $5000?", Play("enter BuyCar1"));
-            Play("tap BuyCarYes\nenter GarageExit");
+            Assert.DoesNotContain("BuyCarYes", Play("tap BuyCarYes\nenter BuyCar1"));
+            Play("enter GarageExit");
             Assert.Equal(5000, GUIControls.TotalCoins);
             Assert.True(Named("Challenger").activeInHierarchy);
             Assert.Equal(new Vector3(100, 0, -50), Host.Player.transform.position);
