@@ -227,6 +227,7 @@ namespace Example
 
             // Cameras.
             GameObject playerCamera = Obj("PlayerCamera", new Vector3(0, 2, -5), tag: "MainCamera");
+            playerCamera.transform.rotation = Quaternion.Euler(10, 0, 0);
             playerCamera.AddComponent<Camera>();
             playerCamera.AddComponent<AudioListener>();
             playerCamera.AddComponent<CameraOrbit>().Target = player.transform;

@@ -134,6 +134,7 @@ public class Bullet : MonoBehaviour {
 	/// occurred since the last one.
 	/// </summary>
 	public static bool PlayBulletInMetalAudio;
+	public static Vector3 BulletInMetalSoundPosition;
 
 	void Start () 
 	{
@@ -147,6 +148,7 @@ public class Bullet : MonoBehaviour {
 		if (PlayBulletInMetalAudio)
 		{
 			BulletInMetalSoundGameObject = new GameObject("BulletInMetalSound");
+			BulletInMetalSoundGameObject.transform.position = BulletInMetalSoundPosition;
 			BulletInMetalSoundGameObject.AddComponent<AudioSource>();
 			BulletInMetalSoundGameObject.audio.minDistance = 10;
 			BulletInMetalSoundGameObject.audio.volume = 1;
@@ -515,6 +517,7 @@ public class Bullet : MonoBehaviour {
 		// destroyed. The checks below still run in this call after Destroy, since Unity destroys
 		// the object at the end of the frame.
 		if (gameObject.name != "RealBullet") Destroy (gameObject);
+		BulletInMetalSoundPosition = transform.position;
 
 		// Matching is by exact object name, so renaming a car in the scene stops it taking damage.
 		if (other.gameObject.name == "Saloon") 

@@ -27,8 +27,8 @@ public class CameraOrbit : MonoBehaviour
 	void Awake ()
 	{
 		Vector3 angles = transform.eulerAngles;
-		x = angles.x;
-		y = angles.y;
+		x = angles.y;
+		y = angles.x;
 		
 		if(GetComponent<Rigidbody>() != null)
 		{

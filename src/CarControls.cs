@@ -53,15 +53,15 @@ public class CarControls : MonoBehaviour {
         if(Input.GetAxis("Horizontal") > 0)
         {
             
-            FL.steerAngle = VerticalInput * TurnSpeed;
-            FR.steerAngle = VerticalInput * TurnSpeed;
+            FL.steerAngle = HorizontalInput * TurnSpeed;
+            FR.steerAngle = HorizontalInput * TurnSpeed;
         }
 
         if (Input.GetAxis("Horizontal") < 0)
         {
             
-            FL.steerAngle = -VerticalInput * TurnSpeed;
-            FR.steerAngle = -VerticalInput * TurnSpeed;
+            FL.steerAngle = HorizontalInput * TurnSpeed;
+            FR.steerAngle = HorizontalInput * TurnSpeed;
         }
 
         // Without these resets, torque and steering would keep their last values after input is

@@ -15,7 +15,7 @@ public class GunFire : MonoBehaviour {
 		BulletLocation = BulletsLocation.transform.position;
 		if (Input.GetKeyDown ("t")) {
 		
-		var bullet = (GameObject)Instantiate (Bullet,BulletLocation, new Quaternion (0f, 0f, 0f, 0f));
+		var bullet = (GameObject)Instantiate (Bullet,BulletLocation, Quaternion.identity);
 		// Velocity is in local space, so BulletSpeed 1 means one unit per second forward.
 		bullet.rigidbody.velocity = transform.TransformDirection (new Vector3 (0, 0, BulletSpeed));
 		Destroy (bullet, 3.0f);

@@ -377,9 +377,9 @@ public class GunScript : MonoBehaviour {
 			StartAimTimer=true;
 			}
 		if (IsAiming) {
-			// Turns the player only around the vertical axis toward the target; a y of 0 keeps the
-			// body upright.
-			Player.transform.LookAt (new Vector3(AimTarget.transform.position.x,0f,AimTarget.transform.position.z));	
+			// Turns the player only around the vertical axis toward the target; the player's own
+			// height keeps the body upright.
+			Player.transform.LookAt (new Vector3(AimTarget.transform.position.x,Player.transform.position.y,AimTarget.transform.position.z));	
 		}						
 	}
 

@@ -50,8 +50,8 @@ public class HelicopterCamera : MonoBehaviour
 	void Awake()
 	{
 		var angles = transform.eulerAngles;
-		x = angles.x;
-		y = angles.y;
+		x = angles.y;
+		y = angles.x;
 	}
 
 	void Start() 
@@ -127,7 +127,7 @@ public class HelicopterCamera : MonoBehaviour
 					Debug.Log("Using 0 camera");
 			}
 			
-		if (Mathf.Abs(SpeedOfY) >= 0.001) {
+		if (SpeedOfY != 0) {
 
 			Quaternion rotation = Quaternion.Euler (y, x, 0);
 			Vector3 position = rotation * new Vector3 (0.0f, Offset, -Distance) + playerCar.position;

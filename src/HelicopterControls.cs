@@ -109,7 +109,7 @@ void Update() {
 			StartMissileFireTimer = false;
 		}
 		
-		if(FiredMissles && CanFireMissile){
+		if(FiredMissles){
 			GameObject TempMissileR;
 			GameObject TempMissileL;
 			// The rotation passed here is replaced by LookAt on the following lines.

@@ -24,7 +24,7 @@ public class MissileScript : MonoBehaviour {
 		Vector3 contact = other.contacts[0].point;
 		GameObject TempExplosion;
 		// The explosion is placed at the first contact point and removed after 3 s.
-		TempExplosion = Instantiate(Explosion, contact, new Quaternion(0f,0f,0f,0f)) as GameObject;
+		TempExplosion = Instantiate(Explosion, contact, Quaternion.identity) as GameObject;
 			Destroy(TempExplosion, 3.0f);
 			Destroy(Missile);
 			Exploded = true;

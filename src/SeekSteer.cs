@@ -199,7 +199,7 @@ public class SeekSteer : MonoBehaviour
     {
         if(PlayerCollider.tag == "PlayerArea")
         {
-            Vehicle.transform.gameObject.GetComponent<SeekSteer>().enabled = true;
+            Vehicle.transform.gameObject.GetComponent<SeekSteer>().enabled = waypoints.Length > 0;
             Vehicle.transform.gameObject.GetComponentInChildren<RotateWheels>().enabled = true;
             Vehicle.transform.gameObject.GetComponent<Rigidbody>().isKinematic = false;
 
@@ -216,7 +216,7 @@ public class SeekSteer : MonoBehaviour
         // A car tagged PlayerCar never resumes through this branch.
         if(PlayerCollider.tag == "AICars" && gameObject.tag != "PlayerCar")
         {
-            Vehicle.transform.gameObject.GetComponent<SeekSteer>().enabled = true;
+            Vehicle.transform.gameObject.GetComponent<SeekSteer>().enabled = waypoints.Length > 0;
             Vehicle.transform.gameObject.GetComponentInChildren<RotateWheels>().enabled = true;
             Vehicle.transform.gameObject.GetComponent<Rigidbody>().isKinematic = false;
             if(Vehicle.name == "Sedan 2")

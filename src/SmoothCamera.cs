@@ -38,7 +38,8 @@ public class SmoothCamera : MonoBehaviour
             {
                 transform.RotateAround(pivot, rotate, RotateSpeed);
             }
-            transform.RotateAround(pivot, rotate, RotateSpeed);
+            else
+                transform.RotateAround(pivot, rotate, RotateSpeed);
         } else{
             // Copies the target pose exactly, with no offset or smoothing.
             transform.position = target.transform.position;

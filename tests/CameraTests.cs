@@ -21,8 +21,10 @@ namespace Tests
         public void TheCamerasOrbitCycleAndFollowTheirTargets()
         {
             GameObject orbit = Named("PlayerCamera"), player = Host.Player;
+            Vector3 smooth = Named("SmoothCamera").transform.forward;
             Play("drag 128 0");
             Assert.Equal(25f, orbit.transform.eulerAngles.y, 1);
+            Assert.Equal(5f, Vector3.Angle(smooth, Named("SmoothCamera").transform.forward), 1);
             Assert.True(InView(orbit, player));
             Play("hold GunButton 0.1");
             Assert.Equal(player.transform.position + orbit.transform.rotation * new Vector3(0, 0.7f, -0.9f), orbit.transform.position);

@@ -69,6 +69,11 @@ namespace Tests
             // A shot every 0.3 s while aiming.
             Assert.Equal(5, GunScript.PistolAmmoCount);
             Assert.Contains("text AmmoText: 1/5", Host.Screen());
+
+            // Aimed from a height, the body turns about the vertical axis alone.
+            Host.Player.transform.position = new Vector3(0, 10, 0);
+            Play("hold GunButton 0.1");
+            Assert.Equal(0f, Host.Player.transform.forward.y, 3);
         }
 
         [Fact]

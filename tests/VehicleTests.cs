@@ -35,6 +35,8 @@ namespace Tests
             WheelCollider wheel = Named("FR", Named("Truck")).GetComponent<WheelCollider>();
             Assert.Equal(1f, wheel.motorTorque);
             Assert.Equal(1.5f, Named("Truck").GetComponentInChildren<AudioSource>().pitch);
+            Play("axis Vertical 0\naxis Horizontal -1\nwait 0.1");
+            Assert.Equal(-1f, wheel.steerAngle);
         }
 
         [Fact]
