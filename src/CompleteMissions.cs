@@ -309,8 +309,6 @@ public class CompleteMissions : MonoBehaviour
         // Each active touch is checked separately, and only during the bomb mission.
         for (int i = 0; i < TouchCount; i++)
         {
-            Touch touch = Input.GetTouch(i);
-
             if (CompletingMission5)
             {
 

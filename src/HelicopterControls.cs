@@ -175,8 +175,6 @@ void Update() {
   // Every touch is tested against every button. Holds only count in the Stationary phase, so a
   // finger that is moving gives no input that frame.
   for (int i = 0, c = Input.touchCount; i < c; ++i) {
-			Touch Mtouch = Input.GetTouch(i);
-			
 			if(MobileFlying){
 				if (Input.GetTouch(i).phase == TouchPhase.Stationary){
 					if((HelicopterUpGUI.HitTest(Input.GetTouch(i).position) && GUIControls.FlyingHelicopter)){

@@ -16,8 +16,6 @@ public class JumpScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		for (int i = 0, c = Input.touchCount; i < c; ++i) {
-			Touch Mtouch = Input.GetTouch(i);
-			
 			if (Input.GetTouch(i).phase == TouchPhase.Began){
 				if((JumpButton.HitTest(Input.GetTouch(i).position))){
 					UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonDown("Jump");	

@@ -414,8 +414,6 @@ public class SaveGameScript : MonoBehaviour
         // player is in.
         for (int f = 0; f < Input.touchCount; f++)
         {
-            Touch itouch = Input.GetTouch(f);
-
             // Building purchases fire on TouchPhase.Ended, while the save buttons below fire on
             // Began. A successful purchase sets ShowSaveGame, and because the same touch cannot be
             // a Began, that lift cannot also press Save Yes.
