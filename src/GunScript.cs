@@ -186,7 +186,7 @@ public class GunScript : MonoBehaviour {
 		// Overflow from added ammo is folded into a clip; 15 rounds becomes 5 with one more clip.
 		// This check runs once per frame, so more than 20 rounds drains over several frames.
 		if (PistolAmmoCount > 10) {
-			PistolAmmoCount = PistolAmmoCount = PistolAmmoCount - 10;
+			PistolAmmoCount = PistolAmmoCount - 10;
 			PistolClipCount=PistolClipCount+1;		
 		}
 		//AK
@@ -195,7 +195,7 @@ public class GunScript : MonoBehaviour {
 			AKClipCount = AKClipCount - 1;		
 		}
 		if (AKAmmoCount > 30) {
-			AKAmmoCount = AKAmmoCount = AKAmmoCount - 30;
+			AKAmmoCount = AKAmmoCount - 30;
 			AKClipCount=AKClipCount+1;		
 		}
 		//M4
@@ -204,7 +204,7 @@ public class GunScript : MonoBehaviour {
 			M4ClipCount = M4ClipCount - 1;		
 		}
 		if (M4AmmoCount > 30) {
-			M4AmmoCount = M4AmmoCount = M4AmmoCount - 30;
+			M4AmmoCount = M4AmmoCount - 30;
 			M4ClipCount=M4ClipCount+1;		
 		}
 
