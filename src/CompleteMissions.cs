@@ -900,10 +900,9 @@ public class CompleteMissions : MonoBehaviour
             TextCountdown = 2.0f;
         }
 
-        // The trailing "&& true" has no effect. This runs every frame while the player is armed
-        // and in the danger zone, so the prompt timer is reset to 1 each frame and the text stays
-        // up.
-        if (CompletingMission5 && CarEnterExit.InDangerZone && SetBomb && true)
+        // This runs every frame while the player is armed and in the danger zone, so the prompt
+        // timer is reset to 1 each frame and the text stays up.
+        if (CompletingMission5 && CarEnterExit.InDangerZone && SetBomb)
         {
 
             StartCountdown = true;
