@@ -9,7 +9,7 @@ namespace Example
 {
     /// <summary>
     /// Builds the game's two levels in code, as the Unity editor's scenes would hold them: only the
-    /// objects the scripts look up or a job needs, named and tagged as the scripts compare them.
+    /// objects the scripts look up or that play needs, named and tagged as the scripts compare them.
     /// </summary>
     public static class Scenes
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 17 to 20: the cameras, jumping and moving, the minimap, the ray sensor.</summary>
+    /// <summary>The cameras, jumping and moving, the minimap, the ray sensor.</summary>
     public class CameraTests : GameTest
     {
         public CameraTests() => Play("tap PlayButton");

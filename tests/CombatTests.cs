@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 6, 7, 8 and 9: the helicopter and its missiles, weapons, car damage, pedestrians.</summary>
+    /// <summary>The helicopter and its missiles, weapons, car damage, pedestrians.</summary>
     public class CombatTests : GameTest
     {
         public CombatTests() => Play("tap PlayButton");

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 2, 15 and 16: the HUD and debug keys, the ads, the pause menu.</summary>
+    /// <summary>The HUD and debug keys, the ads, the pause menu.</summary>
     public class MenuTests : GameTest
     {
         public MenuTests() => Play("tap PlayButton");

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 10: the ten missions from the marker, in the game's order.</summary>
+    /// <summary>The ten missions from the marker, in the game's order.</summary>
     public class MissionTests : GameTest
     {
         /// <summary>Loads FreeRoam from a game saved in house 1 with the given missions done.</summary>

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 11 to 14: houses and saving, the garage, the gun store, the stunt course.</summary>
+    /// <summary>Houses and saving, the garage, the gun store, the stunt course.</summary>
     public class ShopTests : GameTest
     {
         public ShopTests() => Play("tap PlayButton\nwait 3.1");

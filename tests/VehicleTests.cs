@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 3, 4 and 5: entering and leaving vehicles, driving, traffic.</summary>
+    /// <summary>Entering and leaving vehicles, driving, traffic.</summary>
     public class VehicleTests : GameTest
     {
         public VehicleTests() => Play("tap PlayButton");
