@@ -33,8 +33,8 @@ public class CameraScript : MonoBehaviour {
         float Vertical = TouchControlsKit.InputManager.GetAxis("Touchpad", "Vertical");
         // The Vector2 becomes the rotation axis (Vertical, Horizontal, 0), so horizontal swipes
         // turn the camera around world Y and vertical swipes around world X.
-        Vector2 horizontal = new Vector2(Vertical, Horizontal);
+        Vector2 axis = new Vector2(Vertical, Horizontal);
         Vector3 carplayer = new Vector3(PlayerPosX, PlayerPosY, PlayerPosZ);
-        MainCamera.camera.transform.RotateAround(carplayer, horizontal, RotateSpeed);
+        MainCamera.camera.transform.RotateAround(carplayer, axis, RotateSpeed);
     }
 }

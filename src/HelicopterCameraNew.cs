@@ -67,7 +67,7 @@ public class HelicopterCameraNew : MonoBehaviour
 		float wantedRotationAngle = Helicopter.eulerAngles.y;
 		// The camera swings toward a point 90 degrees from the heading, so it views the helicopter
 		// from the side, not from behind.
-		float HelicopterX = Helicopter.eulerAngles.y + 90f;
+		float sideRotationAngle = Helicopter.eulerAngles.y + 90f;
 		float wantedHeight = Helicopter.position.y + height;
 		
 		float currentRotationAngle = transform.eulerAngles.y;
@@ -76,7 +76,7 @@ public class HelicopterCameraNew : MonoBehaviour
 		if (velocity < -2.0f)
 			wantedRotationAngle = Helicopter.eulerAngles.y + 180f;  
 
-		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, HelicopterX, rotationDamping * Time.deltaTime);
+		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, sideRotationAngle, rotationDamping * Time.deltaTime);
 		
 		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		
