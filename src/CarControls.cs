@@ -50,14 +50,7 @@ public class CarControls : MonoBehaviour {
         
         }
 
-        if(Input.GetAxis("Horizontal") > 0)
-        {
-            
-            FL.steerAngle = HorizontalInput * TurnSpeed;
-            FR.steerAngle = HorizontalInput * TurnSpeed;
-        }
-
-        if (Input.GetAxis("Horizontal") < 0)
+        if(Input.GetAxis("Horizontal") != 0)
         {
             
             FL.steerAngle = HorizontalInput * TurnSpeed;
